@@ -132,7 +132,7 @@ namespace HelmetBeGone
 								return false;
 							}
 							else
-								return false;
+								return true;
 						}
 
 				}

@@ -54,14 +54,15 @@ public class PluginTests : System.IDisposable
 		Frame(KeyCode.H);
 		Assert.True(Shown);
 		Assert.Equal(Hair.NoBeard, m_player.m_helmetHideHair);
+		Assert.True(Frame(KeyCode.None, 2));
 	}
 
 	[Fact]
 	public void Destroy_LeavesTheGameUpdateUntouched()
 	{
-		Assert.False(Frame(KeyCode.None, 2));
 		Dispose();
-		Assert.True(Frame(KeyCode.None, 2));
+		Frame(KeyCode.H);
+		Assert.True(Shown);
 	}
 
 	[Fact]
