@@ -26,8 +26,7 @@ namespace HelmetBeGone
 			Config.SaveOnConfigSet = true;
 			_hideShowHelmet = Config.Bind("General", "Hotkey", KeyCode.H, "Hotkey to hide/show helmet.");
 
-			var assembly = System.Reflection.Assembly.GetExecutingAssembly();
-			_harmony.PatchAll(assembly);
+			_harmony.PatchAll(System.Reflection.Assembly.GetExecutingAssembly());
 		}
 
 		private void OnDestroy()
