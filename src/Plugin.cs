@@ -18,7 +18,7 @@ namespace HelmetBeGone
 
 		static ConfigEntry<KeyCode> _hideShowHelmet;
 
-		static bool _helmetOn = false;
+		static bool _helmetHidden = false;
 		public void Awake()
 		{
 			// Changes to the hotkey entry are written back to the config file as soon as they are
@@ -77,7 +77,7 @@ namespace HelmetBeGone
 							}
 
 							// Check for key pressed and make sure our flag is in the correct state.
-							if (Input.GetKeyDown(_hideShowHelmet.Value) && !_helmetOn)
+							if (Input.GetKeyDown(_hideShowHelmet.Value) && !_helmetHidden)
 							{
 								// Check to see if the helmet slot has a valid item.
 								if (__instance.m_helmetItemInstance && __instance.m_helmetItemInstance != null)
@@ -104,12 +104,12 @@ namespace HelmetBeGone
 
 								// The flag flips on every hotkey press even when no helmet is
 								// equipped, so the next press always takes the other branch.
-								_helmetOn = true;
+								_helmetHidden = true;
 								// Returning true lets the original method run after the helmet
 								// instance has been hidden, unlike the other branch.
 								return true;
 							}
-							else if (Input.GetKeyDown(_hideShowHelmet.Value) && _helmetOn)
+							else if (Input.GetKeyDown(_hideShowHelmet.Value) && _helmetHidden)
 							{
 								// Check to see if the helmet slot has a valid item.
 								if (__instance.m_helmetItemInstance)
@@ -127,7 +127,7 @@ namespace HelmetBeGone
 
 								// Returning false here skips the original method; the helmet was
 								// re-shown directly above instead.
-								_helmetOn = false;
+								_helmetHidden = false;
 								return false;
 							}
 							else
